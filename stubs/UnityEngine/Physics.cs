@@ -1,0 +1,70 @@
+// Stand-in for the Unity engine: the camera, rays and colliders.
+using System.Linq;
+
+namespace UnityEngine
+{
+    /// <summary>An orthographic camera looking along +z.</summary>
+    public class Camera : Component
+    {
+        public float orthographicSize = 5;
+
+        public static Camera main => Engine.Objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null);
+
+        float Width => orthographicSize * 2 * Screen.width / Screen.height;
+
+        public Ray ScreenPointToRay(Vector2 point)
+        {
+            var p = transform.position;
+            return new Ray(new Vector3(p.x + (point.x / Screen.width - .5f) * Width, p.y + (point.y / Screen.height - .5f) * orthographicSize * 2, p.z), new Vector3(0, 0, 1));
+        }
+
+        public Vector2 WorldToScreenPoint(Vector3 point)
+        {
+            var p = transform.position;
+            return new Vector2(((point.x - p.x) / Width + .5f) * Screen.width, ((point.y - p.y) / (orthographicSize * 2) + .5f) * Screen.height);
+        }
+    }
+
+    public struct Ray
+    {
+        public Vector3 origin, direction;
+
+        public Ray(Vector3 origin, Vector3 direction)
+        {
+            this.origin = origin;
+            this.direction = direction;
+        }
+    }
+
+    public struct RaycastHit
+    {
+        public Transform transform;
+    }
+
+    public static class Physics
+    {
+        /// <summary>Hits the nearest box collider in front of the ray's origin that holds its point.</summary>
+        public static bool Raycast(Ray ray, out RaycastHit hit)
+        {
+            var box = Engine.Objects.Where(o => o.GetComponent<BoxCollider>() != null && o.transform.position.z > ray.origin.z
+                && Engine.Holds(o.transform, ray.origin.x, ray.origin.y)).OrderBy(o => o.transform.position.z).FirstOrDefault();
+            hit = new RaycastHit { transform = box?.transform };
+            return box != null;
+        }
+    }
+
+    /// <summary>A box of the object's position and scale, hit by rays.</summary>
+    public class BoxCollider : Component
+    {
+    }
+
+    /// <summary>A box of the object's position and scale, for 2D triggers.</summary>
+    public class Collider2D : Component
+    {
+    }
+
+    public class Rigidbody2D : Component
+    {
+        public Vector2 velocity;
+    }
+}
