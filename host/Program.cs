@@ -19,10 +19,12 @@ public static class Host
             Run(line);
     }
 
+    /// <summary>Loads TitleScene and runs its first frame, as the game does when it opens.</summary>
     public static void Start()
     {
         Engine.Scenes = Scenes.All;
         Engine.Load("TitleScene");
+        Engine.Frame();
     }
 
     public static void Run(string line)

@@ -11,7 +11,6 @@ public abstract class Play
     protected Play()
     {
         Host.Start();
-        Host.Run("wait 0.02");
     }
 
     protected static void Run(params string[] lines)

@@ -15,7 +15,7 @@ namespace UnityEngine
         public Ray ScreenPointToRay(Vector2 point)
         {
             var p = transform.position;
-            return new Ray(new Vector3(p.x + (point.x / Screen.width - .5f) * Width, p.y + (point.y / Screen.height - .5f) * orthographicSize * 2, p.z), new Vector3(0, 0, 1));
+            return new Ray { origin = new Vector3(p.x + (point.x / Screen.width - .5f) * Width, p.y + (point.y / Screen.height - .5f) * orthographicSize * 2, p.z) };
         }
 
         public Vector2 WorldToScreenPoint(Vector3 point)
@@ -25,15 +25,10 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>A ray from a point on the camera's plane, along +z.</summary>
     public struct Ray
     {
-        public Vector3 origin, direction;
-
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
+        public Vector3 origin;
     }
 
     public struct RaycastHit
