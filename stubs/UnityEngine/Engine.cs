@@ -125,11 +125,6 @@ namespace UnityEngine
             c.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, args);
         }
 
-        internal static bool Holds(Transform t, float x, float y)
-        {
-            return Math.Abs(x - t.position.x) <= t.localScale.x / 2 && Math.Abs(y - t.position.y) <= t.localScale.y / 2;
-        }
-
         static bool Overlap(Transform a, Transform b)
         {
             return Math.Abs(a.position.x - b.position.x) < (a.localScale.x + b.localScale.x) / 2

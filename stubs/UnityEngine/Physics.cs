@@ -42,9 +42,14 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {
             var box = Engine.Objects.Where(o => o.GetComponent<BoxCollider>() != null && o.transform.position.z > ray.origin.z
-                && Engine.Holds(o.transform, ray.origin.x, ray.origin.y)).OrderBy(o => o.transform.position.z).FirstOrDefault();
+                && Holds(o.transform, ray.origin.x, ray.origin.y)).OrderBy(o => o.transform.position.z).FirstOrDefault();
             hit = new RaycastHit { transform = box?.transform };
             return box != null;
+        }
+
+        static bool Holds(Transform t, float x, float y)
+        {
+            return System.Math.Abs(x - t.position.x) <= t.localScale.x / 2 && System.Math.Abs(y - t.position.y) <= t.localScale.y / 2;
         }
     }
 
