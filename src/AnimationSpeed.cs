@@ -49,8 +49,7 @@ public class AnimationSpeed : MonoBehaviour
         {
             anim["stir"].speed = 2;
         }
-        // While the win condition holds this branch runs every frame, so GameOver is started again
-        // on each frame until the scene loads.
+        // Each result stops Update, so GameOver starts once.
         if (stirSpeed >= 25 && timer.timerDuration > 0)
         {
             winText.text = "You Win";
@@ -58,6 +57,7 @@ public class AnimationSpeed : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if (stirSpeed < 25 && timer.timerDuration <= 0)
         {
@@ -74,6 +74,7 @@ public class AnimationSpeed : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
     }
 

@@ -77,6 +77,7 @@ public class DontMove : MonoBehaviour
                 won = true;
 
                 StartCoroutine("GameOver");
+                enabled = false;
             }
             else if ((int) timer.timerDuration > 0 && lost)
             {
@@ -97,6 +98,7 @@ public class DontMove : MonoBehaviour
                 }
 
                 StartCoroutine("GameOver");
+                enabled = false;
             }
             else
             {

@@ -63,6 +63,7 @@ public class DontTouchEndGame : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if ((int)timer.timerDuration > 0 && lost)
         {
@@ -88,6 +89,7 @@ public class DontTouchEndGame : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if(!lost && !won)
         {

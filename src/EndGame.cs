@@ -57,6 +57,7 @@ public class EndGame : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if ((int) timer.timerDuration == 0 && !won)
         {
@@ -65,6 +66,7 @@ public class EndGame : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if (!lost && !won)
         {

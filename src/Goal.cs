@@ -37,8 +37,7 @@ public class Goal : MonoBehaviour
 
     void Update()
     {
-        // Once collided, the win branch runs every frame and keeps starting GameOver until the
-        // scene changes.
+        // Each result stops Update, so GameOver starts once.
         if ((int) timer.timerDuration > 0 && colltest.collided)
         {
             text.text = "You Win";
@@ -46,6 +45,7 @@ public class Goal : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if ((int) timer.timerDuration <= 0 && !colltest.collided)
         {
@@ -62,6 +62,7 @@ public class Goal : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
     }
 

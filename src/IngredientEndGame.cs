@@ -40,6 +40,7 @@ public class IngredientEndGame : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if ((int) timer.timerDuration <= 0 && !fish.done)
         {
@@ -54,6 +55,7 @@ public class IngredientEndGame : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if(!lost && !won)
         {

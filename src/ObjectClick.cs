@@ -43,6 +43,7 @@ public class ObjectClick : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if (ghosts < 20 && timer.timerDuration <= 0)
         {
@@ -58,6 +59,7 @@ public class ObjectClick : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
     }
 

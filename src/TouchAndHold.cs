@@ -80,6 +80,7 @@ public class TouchAndHold : MonoBehaviour
             won = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
         else if (!held && time > 0)
         {
@@ -106,6 +107,7 @@ public class TouchAndHold : MonoBehaviour
             lost = true;
 
             StartCoroutine("GameOver");
+            enabled = false;
         }
     }
 

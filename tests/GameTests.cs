@@ -133,9 +133,9 @@ public class Jobs : Play
     }
 
     [Fact]
-    public void NoTouchWinsDontTouch()
+    public void NoTouchWinsDontTouchAndATouchAfterTheWinKeepsIt()
     {
-        Run("load DontTouchScene", "wait 5.1");
+        Run("load DontTouchScene", "wait 5.1", "tap ScreenCollider");
         Won();
     }
 

@@ -84,7 +84,7 @@ namespace UnityEngine
                     else if (touching.Add((a, b)))
                         foreach (var c in a.gameObject.components.ToList())
                             Send(c, "OnTriggerEnter2D", b);
-            foreach (var c in Live())
+            foreach (var c in Live().Where(c => !(c is MonoBehaviour m) || m.enabled))
                 Send(c, "Update");
 
             foreach (var co in coroutines.ToList().Where(co => co.wake <= frame))

@@ -102,6 +102,9 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
+        /// <summary>A disabled behaviour gets no Update; its coroutines go on.</summary>
+        public bool enabled = true;
+
         /// <summary>Runs the named IEnumerator method at once up to its first yield.</summary>
         public void StartCoroutine(string methodName)
         {
