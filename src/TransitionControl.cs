@@ -9,18 +9,18 @@ using UnityEngine.UI;
 /// </summary>
 public class TransitionControl : MonoBehaviour
 {
-    private Text lives, gamesRemaining;
+    private Text lives, gamesWon;
 
     public string[] scenes;
 
     void Start()
     {
         lives = GameObject.Find("Lives").GetComponent<Text>();
-        gamesRemaining = GameObject.Find("GamesWon").GetComponent<Text>();
+        gamesWon = GameObject.Find("GamesWon").GetComponent<Text>();
 
         // These values come from PlayerPrefs written by each game's GameOver.
         lives.text = "Lives: " + PlayerPrefs.GetInt("Lives");
-        gamesRemaining.text = "Games Won: " + PlayerPrefs.GetInt("Games Completed");
+        gamesWon.text = "Games Won: " + PlayerPrefs.GetInt("Games Completed");
 
         //set the background up correctly
         float height = Camera.main.orthographicSize * 2f;
