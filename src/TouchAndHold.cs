@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// </summary>
 public class TouchAndHold : MonoBehaviour
 {
-    private Text timer;
+    private Text timerText;
     private float time;
     private bool held;
     private bool lost, won;
@@ -20,7 +20,7 @@ public class TouchAndHold : MonoBehaviour
 
     void Awake ()
     {
-        timer = GameObject.Find("Timer").GetComponent<Text>();
+        timerText = GameObject.Find("Timer").GetComponent<Text>();
         tdlg = GameObject.Find("Touch/DLG").GetComponent<Text>();
         bg = GameObject.Find("background");
 
@@ -35,7 +35,7 @@ public class TouchAndHold : MonoBehaviour
     {
         tdlg.text = "Touch";
         time = 0;
-        timer.text = time.ToString();
+        timerText.text = time.ToString();
 
         held = false;
         won = false;
@@ -67,7 +67,7 @@ public class TouchAndHold : MonoBehaviour
                 time += Time.deltaTime;
 
                 tdlg.text = "Don't Let Go";
-                timer.text = ((int)time).ToString();
+                timerText.text = ((int)time).ToString();
             }
             else
                 held = false;
