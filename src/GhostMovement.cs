@@ -15,8 +15,6 @@ public class GhostMovement : MonoBehaviour
 
     void FixedUpdate()
     {
-        {
-            body2d.velocity = velocity;
-        }
+        body2d.velocity = velocity;
     }
 }

@@ -10,7 +10,7 @@ public class StartSceneOnClick : MonoBehaviour
 
     void Start()
     {
-        // Half the orthographic size times two gives view height; width follows screen aspect.
+        // The orthographic size is half the view height; width follows screen aspect.
         float height = Camera.main.orthographicSize * 2f;
         float width = height * Screen.width / Screen.height;
 
